@@ -19,6 +19,36 @@ public abstract class EngineTest : IDisposable
 
 	public void Dispose () => Console.SetOut (console);
 
+	/// <summary>Makes an object with the component T, as the scene holds it.</summary>
+	protected static T Add<T> (string name, GameObject parent = null, float x = 0f, float y = 0f) where T : Component, new()
+		=> Scene.Make (name, parent, x, y).AddComponent<T> ();
+
+	/// <summary>Makes one object with the component T for each name of a space-separated list.</summary>
+	protected static void AddEach<T> (string names) where T : Component, new()
+	{
+		foreach (string name in names.Split (' '))
+			Add<T> (name);
+	}
+
+	/// <summary>A draggable item whose drop zone is xg &lt; x &lt; xl, yg &lt; y &lt; yl.</summary>
+	protected static Drag Draggable (string name, string tag, GameObject parent, float x, float y, float xg = 0f, float xl = 0f, float yg = 0f, float yl = 0f)
+	{
+		Drag drag = Add<Drag> (name, parent, x, y);
+		drag.gameObject.tag = tag;
+		drag.gameObject.AddComponent<Renderer> ();
+		(drag.xg, drag.xl, drag.yg, drag.yl) = (xg, xl, yg, yl);
+		drag.pos = new Vector2 (xg, yg);
+		return drag;
+	}
+
+	/// <summary>The hint markers' holder, indi, with children 0 to 4.</summary>
+	protected static void Indi ()
+	{
+		GameObject indi = Scene.Make ("indi");
+		for (int i = 0; i <= 4; i++)
+			Scene.Make ("indi_" + i, indi);
+	}
+
 	protected static T Get<T> (string name) => GameObject.Find (name).GetComponent<T> ();
 
 	protected static Vector3 At (string name) => GameObject.Find (name).transform.position;
@@ -30,12 +60,14 @@ public abstract class EngineTest : IDisposable
 		Engine.Run (seconds);
 	}
 
-	/// <summary>Presses the object, moves the mouse to x, y, holds it there for the seconds given, and releases.</summary>
-	protected static void Drag (string name, float x, float y, float seconds = 0.1f)
+	/// <summary>Presses the object, holds the mouse for the seconds given at each point x, y in turn, and releases.</summary>
+	protected static void Drag (string name, float seconds, params float [] xy)
 	{
 		Engine.Press (GameObject.Find (name));
-		Input.mousePosition = new Vector2 (x, y);
-		Engine.Run (seconds);
+		for (int i = 0; i + 1 < xy.Length; i += 2) {
+			Input.mousePosition = new Vector2 (xy [i], xy [i + 1]);
+			Engine.Run (seconds);
+		}
 		Engine.Release ();
 		Engine.Step ();
 	}
