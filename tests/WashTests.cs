@@ -134,7 +134,8 @@ public class WashTests : EngineTest
 	public void ToolReleasedOutsideItsZoneGoesBackAndNothingAdvances ()
 	{
 		Load ("Scene_2", TractorScene);
-		Use (1, "t_tool_1", 1f, 2f, 0.5f);
+		Use (1, "t_tool_1", 0.5f, -4f, 3f, 2f, 0.5f);
+		Assert.Equal (0, GameManager.Instance.i_leaf_count);
 		Assert.Equal (3.64f, At ("t_tool_1").x, 0.001f);
 		Engine.Run (7f);
 		Assert.False (Get<tk2dButton> ("items_2").enabled);
