@@ -15,12 +15,13 @@ public class Leaf_Coll : MonoBehaviour
 						gameObject.GetComponent<BoxCollider> ().enabled = false;
 
 						GameManager.Instance.i_leaf_count += 1;
+						int picked = GameManager.Instance.i_leaf_count;
 						iTween.MoveTo (gameObject, iTween.Hash ("y", -9f, "time", 3f));
 						yield return new WaitForSeconds (1f);
 						iTween.ScaleTo (gameObject, new Vector3 (0, 0, 0), 2);
-						// Exactly 4 hits the completion once; a fifth pickup would not re-trigger
-						// because the check is equality, not at least.
-						if (GameManager.Instance.i_leaf_count == 4) {
+						// Only the fourth pickup ends the step, once: each checks the count it made,
+						// not the count after its wait, and a fifth would not match either.
+						if (picked == 4) {
 								Destroy (gameObject.GetComponent <Drag> ());
 								GameObject.Find ("tractor_scene").GetComponent<tractor_wash> ().tool_work (GameManager.Instance.i_t_tool_check);
 								GameObject.Find ("ind").transform.position = new Vector2 (10f, -1.95f);
@@ -30,11 +31,12 @@ public class Leaf_Coll : MonoBehaviour
 						gameObject.GetComponent<BoxCollider> ().enabled = false;
         
 						GameManager.Instance.i_m_count += 1;
+						int picked = GameManager.Instance.i_m_count;
 						iTween.MoveTo (gameObject, iTween.Hash ("y", 9f, "time", 3f));
 						iTween.ShakeRotation (gameObject, new Vector3 (5, 5, 5), 5);
 						yield return new WaitForSeconds (1f);
 						iTween.ScaleTo (gameObject, new Vector3 (0, 0, 0), 2);
-						if (GameManager.Instance.i_m_count == 4) {
+						if (picked == 4) {
 								Destroy (gameObject.GetComponent <Drag> ());
 								// Passes the current tool check value so cow_script starts the
 								// coroutine named "tool_" + value + "_work".

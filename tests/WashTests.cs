@@ -104,9 +104,11 @@ public class WashTests : EngineTest
 		Drag ("t_tool_21", 5.8f, 0.5f, 0.5f);
 		Assert.Equal (1f, Get<tk2dSprite> ("splashes").color.a, 0.01f);
 		Sweep (3, "t_tool_3");
-		Engine.Run (1f);
+		for (int i = 0; i < 90 && !Get<tk2dButton> ("items_4").enabled; i++)
+			Engine.Step ();
 		Assert.Equal (4, GameManager.Instance.i_leaf_count);
 		Use (4, "t_tool_4", 6f, 0.5f, 0.5f);
+		Assert.False (Get<tk2dButton> ("items_4").enabled);
 		Assert.True (Get<tk2dSprite> ("dust2").color.a <= 0f && Get<tk2dSprite> ("water_drops").color.a >= 1f);
 		Use (5, "t_tool_5", 6f, 0.5f, 0.5f);
 		Finish ();
