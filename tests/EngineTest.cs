@@ -19,6 +19,29 @@ public abstract class EngineTest : IDisposable
 
 	public void Dispose () => Console.SetOut (console);
 
+	/// <summary>
+	/// The level object with its script T: the parts named as its first children, then the loading bar,
+	/// and its next button, off screen, that sends it go_to_next.
+	/// </summary>
+	protected static T Level<T> (string name, params string [] parts) where T : Component, new()
+	{
+		GameObject root = Scene.Make (name);
+		foreach (string part in parts)
+			Scene.Make (part, root);
+		Scene.LoadingBar (root);
+		Scene.Button ("next", root, "go_to_next", x: 9f, y: 1f);
+		return root.AddComponent<T> ();
+	}
+
+	/// <summary>Taps next, checks the unlock count, and that the loading bar then loads Selection.</summary>
+	protected static void NextToSelection (int unlock)
+	{
+		Tap ("next", 1.1f);
+		Assert.Equal (unlock, PlayerPrefs.GetInt ("unlock"));
+		Scene.RunUntil ("Selection", 5f);
+		Assert.Equal ("Selection", Application.loadedLevelName);
+	}
+
 	/// <summary>Makes an object with the component T, as the scene holds it.</summary>
 	protected static T Add<T> (string name, GameObject parent = null, float x = 0f, float y = 0f) where T : Component, new()
 		=> Scene.Make (name, parent, x, y).AddComponent<T> ();

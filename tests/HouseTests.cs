@@ -5,10 +5,8 @@ public class HouseTests : EngineTest
 {
 	static void HouseScene ()
 	{
-		GameObject root = Scene.Make ("house_scene");
-		Scene.Make ("backdrop", root);
-		Scene.LoadingBar (root);
-		house_scene s = root.AddComponent<house_scene> ();
+		house_scene s = Level<house_scene> ("house_scene", "backdrop");
+		GameObject root = s.gameObject;
 		s.click = s.gd1 = s.gd2 = root.AddComponent<AudioSource> ();
 		s.gud_job_part = root.AddComponent<ParticleSystem> ();
 		GameObject strips = Scene.Make ("strips", null, 1f, 0f), items = Scene.Make ("select_items");
@@ -28,7 +26,7 @@ public class HouseTests : EngineTest
 		s.wind = choice.wind = Add<tk2dSprite> ("wind").gameObject;
 		s.btn = Add<tk2dSprite> ("btn").gameObject;
 		s.icn = Scene.Button ("icn", root, "light_on", x: -4f, y: -2f);
-		s.next = Scene.Button ("next", root, "go_to_next", x: 9f, y: 1f);
+		s.next = GameObject.Find ("next");
 	}
 
 	static string SpriteOf (string name) => Get<tk2dSprite> (name).spriteName;
@@ -70,10 +68,7 @@ public class HouseTests : EngineTest
 		Assert.Equal (("win3_off", "off", "light_on"), (SpriteOf ("wind"), SpriteOf ("btn"), Get<tk2dButton> ("icn").ActionUp));
 		Assert.Equal (9.5f, GameObject.Find ("panel_1").transform.localPosition.x);
 		Assert.Equal (4f, At ("next").x);
-		Tap ("next", 1.1f);
-		Assert.Equal (5, PlayerPrefs.GetInt ("unlock"));
+		NextToSelection (5);
 		Assert.Contains ("Ad interstitial", output.ToString ());
-		Scene.RunUntil ("Selection", 4f);
-		Assert.Equal ("Selection", Application.loadedLevelName);
 	}
 }

@@ -5,16 +5,14 @@ public class InteriorTests : EngineTest
 {
 	static void InteriorScene ()
 	{
-		GameObject root = Scene.Make ("Scene_5");
-		Scene.Make ("backdrop", root);
-		Scene.LoadingBar (root);
-		interior_scene s = root.AddComponent<interior_scene> ();
+		interior_scene s = Level<interior_scene> ("Scene_5", "backdrop");
+		GameObject root = s.gameObject;
 		s.click = s.gd1 = s.gd2 = s.cmplt = root.AddComponent<AudioSource> ();
 		s.cmplt_part = s.gud_job_part = root.AddComponent<ParticleSystem> ();
 		s.icon = new GameObject [6];
 		for (int i = 1; i <= 5; i++)
 			s.icon [i] = Scene.Button ("icon_" + i, root, "select_icon", i, x: -5f, y: i - 3f);
-		(s.bar, s.next) = (Scene.Make ("bar"), Scene.Button ("next", root, "go_to_next", x: 9f, y: 1f));
+		(s.bar, s.next) = (Scene.Make ("bar"), GameObject.Find ("next"));
 		(s.sofa_bar, s.table_bar) = (Scene.Make ("sofa_bar", null, 10f), Scene.Make ("table_bar", null, 10f));
 		for (int i = 1; i <= 3; i++) {
 			Scene.Button ("sofa_" + i, root, "select_sofa", i, s.sofa_bar, 10f, i);

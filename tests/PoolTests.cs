@@ -5,16 +5,14 @@ public class PoolTests : EngineTest
 {
 	static void PoolScene ()
 	{
-		GameObject root = Scene.Make ("pool_scene");
-		GameObject first = Scene.Make ("first_part", root), tools = Scene.Make ("tool_part", root);
-		Scene.LoadingBar (root);
-		pool_script s = root.AddComponent<pool_script> ();
+		pool_script s = Level<pool_script> ("pool_scene", "first_part", "tool_part");
+		GameObject root = s.gameObject, first = GameObject.Find ("first_part"), tools = GameObject.Find ("tool_part");
 		s.gud_job = s.selct = s.gd = s.hamer = s.good_job = root.AddComponent<AudioSource> ();
 		s.smoke1 = s.smoke2 = s.complete_partile = s.gud_job_partical = root.AddComponent<ParticleSystem> ();
 		(s.fan, s.bar, s.weel, s.weel1, s.wal, s.crack1, s.crack2) = (Scene.Make ("fan"), Scene.Make ("bar"), Scene.Make ("weel"),
 			Scene.Make ("weel1"), Scene.Make ("wal"), Scene.Make ("crack1"), Scene.Make ("crack2"));
 		(s.ind, s.ind1, s.ind2, s.ind3, s.ind4) = (Scene.Make ("ind"), Scene.Make ("ind1"), Scene.Make ("ind2"), Scene.Make ("ind3"), Scene.Make ("ind4"));
-		s.next = Scene.Button ("next", root, "go_to_next", x: 9f, y: 1f);
+		s.next = GameObject.Find ("next");
 		GameObject [] item = new GameObject [6], tool = new GameObject [5], nut = new GameObject [5];
 		for (int i = 1; i <= 5; i++)
 			item [i] = Scene.Button ("item_" + i, root, "select_tool", i, tools, -5f + i, -3f);
@@ -74,11 +72,8 @@ public class PoolTests : EngineTest
 		Assert.True (Get<tk2dSprite> ("splash_4").color.a <= 0f && Get<tk2dSprite> ("dust").color.a <= 0f);
 		Engine.Run (1.5f);
 		Assert.Equal (4f, At ("next").x);
-		Tap ("next", 1.1f);
-		Assert.Equal (2, PlayerPrefs.GetInt ("unlock"));
+		NextToSelection (2);
 		Assert.Contains ("Ad interstitial", output.ToString ());
-		Scene.RunUntil ("Selection", 4f);
-		Assert.Equal ("Selection", Application.loadedLevelName);
 	}
 
 	[Fact]

@@ -16,16 +16,13 @@ public class WashTests : EngineTest
 	/// to it; tools[i] (name and tag from the list) waits off screen, its drop zone 0 &lt; x, y &lt; 1.
 	/// Four pickable items with Leaf_Coll lie at y 3.
 	/// </summary>
-	static GameObject Wash (string name, string [] tools, out GameObject [] items, out GameObject [] made)
+	static T Wash<T> (string name, string [] tools, out GameObject [] items, out GameObject [] made) where T : Component, new()
 	{
-		GameObject root = Scene.Make (name);
-		Scene.Make ("backdrop", root);
-		Scene.LoadingBar (root);
-		Scene.Button ("next", root, "go_to_next", x: 9f, y: 1f);
+		T script = Level<T> (name, "backdrop");
 		Scene.Make ("ind");
 		(items, made) = (new GameObject [6], new GameObject [6]);
 		for (int i = 0; i <= 5; i++) {
-			items [i] = Scene.Button ("items_" + i, root, "tools_work", i, x: i - 3f, y: -4f);
+			items [i] = Scene.Button ("items_" + i, script.gameObject, "tools_work", i, x: i - 3f, y: -4f);
 			string [] tool = tools [i].Split (' ');
 			made [i] = Draggable (tool [0], tool [1], null, 10f, i - 3f, 0f, 1f, 0f, 1f).gameObject;
 		}
@@ -35,34 +32,32 @@ public class WashTests : EngineTest
 		AddEach<ParticleSystem> ("wtr");
 		Sprite ("dust1", 1f);
 		Sprite ("dust2", 1f);
-		return root;
+		return script;
 	}
 
 	static void TractorScene ()
 	{
-		GameObject root = Wash ("tractor_scene", new [] { "t_tool_21 Untagged", "t_tool_1 t_tools", "t_tool_2 t_tools",
+		tractor_wash s = Wash<tractor_wash> ("tractor_scene", new [] { "t_tool_21 Untagged", "t_tool_1 t_tools", "t_tool_2 t_tools",
 			"t_tool_3 l_pick", "t_tool_4 t_tools", "t_tool_5 t_tools" }, out GameObject [] items, out GameObject [] tools);
-		tractor_wash s = root.AddComponent<tractor_wash> ();
 		(s.items, s.tools, s.next, s.ind) = (items, tools, GameObject.Find ("next"), GameObject.Find ("ind"));
 		(s.water_drops, s.drop1, s.drop2, s.tyr1, s.tyr2) = (Sprite ("water_drops", 0f), Sprite ("drop1", 1f), Sprite ("drop2", 1f), Sprite ("tyr1", 1f), Sprite ("tyr2", 1f));
 		Sprite ("splashes", 0f);
 		(s.fan_1, s.fan_2, s.bar, s.trctr) = (Scene.Make ("fan_1"), Scene.Make ("fan_2"), Scene.Make ("bar"), Scene.Make ("trctr"));
-		s.cmplt_part = s.gud_job_part = root.AddComponent<ParticleSystem> ();
-		s.air = s.click = s.drop = s.compltSnd = s.gd1 = s.gd2 = root.AddComponent<AudioSource> ();
+		s.cmplt_part = s.gud_job_part = s.gameObject.AddComponent<ParticleSystem> ();
+		s.air = s.click = s.drop = s.compltSnd = s.gd1 = s.gd2 = s.gameObject.AddComponent<AudioSource> ();
 	}
 
 	static void CattleScene ()
 	{
-		GameObject root = Wash ("Cattle_scene", new [] { "c_tool_0 Untagged", "c_tool_1 m_pick", "c_tool_2 c_tools",
+		cow_script s = Wash<cow_script> ("Cattle_scene", new [] { "c_tool_0 Untagged", "c_tool_1 m_pick", "c_tool_2 c_tools",
 			"c_tool_3 Untagged", "c_tool_4 c_tools", "c_tool_5 c_tools" }, out GameObject [] items, out GameObject [] tools);
-		cow_script s = root.AddComponent<cow_script> ();
 		(s.items, s.tools, s.next, s.ind) = (items, tools, GameObject.Find ("next"), GameObject.Find ("ind"));
 		(s.water_drops, s.drop1, s.drop2) = (Sprite ("water_drops", 0f), Sprite ("drop1", 1f), Sprite ("drop2", 1f));
 		Sprite ("splashes", 1f);
 		Sprite ("cow_Dust", 0f);
 		(s.fan_1, s.bar, s.cow) = (Scene.Make ("fan_1"), Scene.Make ("bar"), Scene.Make ("cow"));
-		s.cmplt_part = s.gud_job_part = root.AddComponent<ParticleSystem> ();
-		s.click = s.drop = s.compltSnd = s.gd1 = s.gd2 = root.AddComponent<AudioSource> ();
+		s.cmplt_part = s.gud_job_part = s.gameObject.AddComponent<ParticleSystem> ();
+		s.click = s.drop = s.compltSnd = s.gd1 = s.gd2 = s.gameObject.AddComponent<AudioSource> ();
 	}
 
 	static void Load (string level, System.Action scene)
@@ -88,10 +83,7 @@ public class WashTests : EngineTest
 	{
 		Engine.Run (1.6f);
 		Assert.Equal (4f, At ("next").x);
-		Tap ("next");
-		Assert.Equal (4, PlayerPrefs.GetInt ("unlock"));
-		Scene.RunUntil ("Selection", 5f);
-		Assert.Equal ("Selection", Application.loadedLevelName);
+		NextToSelection (4);
 	}
 
 	[Fact]
