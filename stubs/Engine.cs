@@ -61,7 +61,7 @@ namespace UnityEngine
 			Contacts ();
 			if (pressed != null)
 				Send (pressed, "OnMouseDrag", null);
-			List<MonoBehaviour> behaviours = objects.ToList ().SelectMany (o => o.components.OfType<MonoBehaviour> ()).ToList ();
+			List<MonoBehaviour> behaviours = objects.SelectMany (o => o.components.OfType<MonoBehaviour> ()).ToList ();
 			foreach (MonoBehaviour b in behaviours)
 				if (!b.started && Live (b)) {
 					b.started = true;

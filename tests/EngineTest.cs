@@ -19,6 +19,14 @@ public abstract class EngineTest : IDisposable
 
 	public void Dispose () => Console.SetOut (console);
 
+	/// <summary>Registers the level's builder, loads it and runs for the seconds given.</summary>
+	protected static void Open (string level, System.Action build, float seconds)
+	{
+		Engine.Scenes [level] = build;
+		Application.LoadLevel (level);
+		Engine.Run (seconds);
+	}
+
 	/// <summary>
 	/// The level object with its script T: the parts named as its first children, then the loading bar,
 	/// and its next button, off screen, that sends it go_to_next.

@@ -35,9 +35,7 @@ public class HouseTests : EngineTest
 	{
 		PlayerPrefs.SetInt ("unlock", 4);
 		PlayerPrefs.SetInt ("level", level);
-		Engine.Scenes ["Scene_4"] = HouseScene;
-		Application.LoadLevel ("Scene_4");
-		Engine.Step ();
+		Open ("Scene_4", HouseScene, 1f / 60);
 	}
 
 	[Fact]

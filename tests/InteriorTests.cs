@@ -34,17 +34,10 @@ public class InteriorTests : EngineTest
 		Indi ();
 	}
 
-	void Load ()
-	{
-		Engine.Scenes ["Scene_5"] = InteriorScene;
-		Application.LoadLevel ("Scene_5");
-		Engine.Run (0.05f);
-	}
-
 	[Fact]
 	public void InteriorPlaysThroughToTheMainPage ()
 	{
-		Load ();
+		Open ("Scene_5", InteriorScene, 0.05f);
 		for (int i = 1; i <= 3; i++)
 			Drag ("dust_" + i, 0.1f, 4.5f, -1.5f);
 		Assert.Equal (GameObject.Find ("dust_been").transform, GameObject.Find ("dust_3").transform.parent);
@@ -80,7 +73,7 @@ public class InteriorTests : EngineTest
 	[Fact]
 	public void DustItemReleasedOutsideTheBinGoesBackUncounted ()
 	{
-		Load ();
+		Open ("Scene_5", InteriorScene, 0.05f);
 		Drag ("dust_2", 0.1f, 3.5f, -1.5f);
 		Assert.Equal (new Vector3 (-2f, -3f, 0f), At ("dust_2"));
 		Assert.Null (GameObject.Find ("dust_2").transform.parent);

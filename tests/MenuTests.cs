@@ -7,9 +7,7 @@ public class MenuTests : EngineTest
 	[Fact]
 	public void SplashFillsItsLoadingBarThenLoadsTheMainPage ()
 	{
-		Engine.Scenes ["splash"] = Scene.Splash;
-		Application.LoadLevel ("splash");
-		Engine.Run (2f);
+		Open ("splash", Scene.Splash, 2f);
 		Assert.InRange (Get<Image> ("bar_l").fillAmount, 0.55f, 0.65f);
 		Assert.Equal (1, PlayerPrefs.GetInt ("unlock"));
 		Scene.RunUntil ("main_page", 2f);
@@ -17,17 +15,10 @@ public class MenuTests : EngineTest
 		Assert.Contains ("Loaded level: main_page", output.ToString ());
 	}
 
-	void MainPage ()
-	{
-		Engine.Scenes ["main_page"] = Scene.MainPage;
-		Application.LoadLevel ("main_page");
-		Engine.Run (2f);
-	}
-
 	[Fact]
 	public void MainMenuPlaysMusicOpensPagesAndPlayShowsTheBarThenLoadsSelection ()
 	{
-		MainPage ();
+		Open ("main_page", Scene.MainPage, 2f);
 		Assert.True (Get<AudioSource> ("bg_sound").isPlaying);
 		Tap ("Rate");
 		Tap ("More");
@@ -46,7 +37,7 @@ public class MenuTests : EngineTest
 	[Fact]
 	public void EscapeOpensTheExitDialogOverDisabledButtonsAndItsButtonsAnswer ()
 	{
-		MainPage ();
+		Open ("main_page", Scene.MainPage, 2f);
 		Engine.Keys.Add (KeyCode.Escape);
 		Engine.Step ();
 		Engine.Keys.Clear ();
@@ -76,11 +67,9 @@ public class MenuTests : EngineTest
 	[Fact]
 	public void SelectionEnablesUnlockedLevelsLoadsTheOneTappedAndEscapeGoesBackWithoutTheMusic ()
 	{
-		Engine.Scenes ["Selection"] = Selection;
 		PlayerPrefs.SetInt ("unlock", 3);
 		Scene.Make ("bg_sound").AddComponent<BgSoundScript> ();
-		Application.LoadLevel ("Selection");
-		Engine.Run (0.1f);
+		Open ("Selection", Selection, 0.1f);
 		Assert.True (Get<tk2dButton> ("level_3").enabled);
 		Assert.False (Get<tk2dButton> ("level_4").enabled);
 		Tap ("level_4");

@@ -33,19 +33,12 @@ public class PoolTests : EngineTest
 		Indi ();
 	}
 
-	void Load ()
-	{
-		Engine.Scenes ["Scene_1"] = PoolScene;
-		Application.LoadLevel ("Scene_1");
-		Engine.Run (0.05f);
-	}
-
 	[Fact]
 	public void PoolLevelPlaysThroughFromItsStartToSelection ()
 	{
 		PlayerPrefs.SetInt ("unlock", 1);
 		PlayerPrefs.SetInt ("level", 1);
-		Load ();
+		Open ("Scene_1", PoolScene, 0.05f);
 		Assert.Contains ("Ad banner: BottomCenter", output.ToString ());
 		for (int i = 1; i <= 7; i++)
 			Drag ("pool_" + i, 0.1f, 4f, -0.5f);
@@ -79,7 +72,7 @@ public class PoolTests : EngineTest
 	[Fact]
 	public void PoolItemReleasedOutsideTheDropZoneGoesBackUncounted ()
 	{
-		Load ();
+		Open ("Scene_1", PoolScene, 0.05f);
 		Drag ("pool_3", 0.1f, 4.6f, -0.5f);
 		Assert.Equal (new Vector3 (-1f, 2.5f, 0f), At ("pool_3"));
 		Assert.Equal (7, Get<Renderer> ("pool_3").sortingOrder);

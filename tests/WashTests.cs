@@ -64,9 +64,7 @@ public class WashTests : EngineTest
 	{
 		PlayerPrefs.SetInt ("unlock", 3);
 		PlayerPrefs.SetInt ("level", 3);
-		Engine.Scenes [level] = scene;
-		Application.LoadLevel (level);
-		Engine.Run (1.7f);
+		Open (level, scene, 1.7f);
 	}
 
 	/// <summary>Lets the last step end, taps items[i], waits for tool i to arrive and drags it as given.</summary>
