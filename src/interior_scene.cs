@@ -154,7 +154,7 @@ public class interior_scene : MonoBehaviour {
 		cmplt_part.Play();
 		cmplt.Play();
 		tble.GetComponent<tk2dSprite> ().SetSprite ("tab_" + table);
-		 icon[5].GetComponent<tk2dButton>().enabled=true;
+		 icon[4].GetComponent<tk2dButton>().enabled=true;
 		
 		iTween.ScaleTo(icon[4],iTween.Hash("Scale",new Vector3(1.1f,1.1f,1),"time",0.5f,"looptype",iTween.LoopType.pingPong));
 		yield return new WaitForSeconds(0.6f);

@@ -109,9 +109,11 @@ public class WashTests : EngineTest
 	{
 		Load ("Scene_3", CattleScene);
 		Sweep (1, "c_tool_1");
-		Engine.Run (1f);
+		for (int i = 0; i < 90 && !Get<tk2dButton> ("items_2").enabled; i++)
+			Engine.Step ();
 		Assert.Equal (4, GameManager.Instance.i_m_count);
 		Use (2, "c_tool_2", 3.5f, 0.5f, 0.5f);
+		Assert.False (Get<tk2dButton> ("items_2").enabled);
 		Use (3, "c_tool_3", 5.8f, 0.5f, 0.5f);
 		Color dust = Get<tk2dSprite> ("cow_Dust").color;
 		Assert.Equal ((0.2f, 0.7f, 0.4f), (dust.r, dust.g, dust.b));
