@@ -77,6 +77,13 @@ public class WashTests : EngineTest
 
 	static void Sweep (int i, string tool) => Use (i, tool, 0.3f, -4f, 3f, -2f, 3f, 0f, 3f, 2f, 3f);
 
+	/// <summary>Runs frame by frame, 1.5 s at most, until the button is enabled.</summary>
+	static void UntilEnabled (string button)
+	{
+		for (int i = 0; i < 90 && !Get<tk2dButton> (button).enabled; i++)
+			Engine.Step ();
+	}
+
 	static void Finish ()
 	{
 		Engine.Run (1.6f);
@@ -94,8 +101,7 @@ public class WashTests : EngineTest
 		Drag ("t_tool_21", 5.8f, 0.5f, 0.5f);
 		Assert.Equal (1f, Get<tk2dSprite> ("splashes").color.a, 0.01f);
 		Sweep (3, "t_tool_3");
-		for (int i = 0; i < 90 && !Get<tk2dButton> ("items_4").enabled; i++)
-			Engine.Step ();
+		UntilEnabled ("items_4");
 		Assert.Equal (4, GameManager.Instance.i_leaf_count);
 		Use (4, "t_tool_4", 6f, 0.5f, 0.5f);
 		Assert.False (Get<tk2dButton> ("items_4").enabled);
@@ -109,8 +115,7 @@ public class WashTests : EngineTest
 	{
 		Load ("Scene_3", CattleScene);
 		Sweep (1, "c_tool_1");
-		for (int i = 0; i < 90 && !Get<tk2dButton> ("items_2").enabled; i++)
-			Engine.Step ();
+		UntilEnabled ("items_2");
 		Assert.Equal (4, GameManager.Instance.i_m_count);
 		Use (2, "c_tool_2", 3.5f, 0.5f, 0.5f);
 		Assert.False (Get<tk2dButton> ("items_2").enabled);
