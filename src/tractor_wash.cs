@@ -14,7 +14,7 @@ public class tractor_wash : MonoBehaviour
         // code sets "load" to 1 to request that return.
         PlayerPrefs.SetInt("load", 0);
         // Child 1 stays hidden until go_to_next shows it when the level ends.
-        base.gameObject.transform.GetChild(1).gameObject.SetActive(false);
+        gameObject.transform.GetChild(1).gameObject.SetActive(false);
         GameManager.Instance.i_t_tool_check = 0;
         GameManager.Instance.i_leaf_count = 0;
         GameManager.Instance.i_t_tool = 0;
@@ -80,7 +80,7 @@ public class tractor_wash : MonoBehaviour
                 "time", 1f,
                 "easetype", iTween.EaseType.easeInOutBack,
                 "oncomplete", "add_drag_tool",
-                "OnCompleteTarget",this.gameObject
+                "OnCompleteTarget",gameObject
             
                 ));
       
@@ -105,7 +105,7 @@ public class tractor_wash : MonoBehaviour
 
         // The number picks the coroutine by name. For example, 21 runs tool_21_work, so each value
         // must match an existing tool_N_work.
-        base.StartCoroutine("tool_" + tool + "_work");
+        StartCoroutine("tool_" + tool + "_work");
     }
     IEnumerator tool_1_work()
     {
@@ -302,7 +302,7 @@ public class tractor_wash : MonoBehaviour
         // This moves next off to x 9, the same exit point the tools use.
         next.transform.position = new Vector2(9f, 1f);
         yield return new WaitForSeconds(1f);
-        base.gameObject.transform.GetChild(1).gameObject.SetActive(true);
+        gameObject.transform.GetChild(1).gameObject.SetActive(true);
     }
 
 
