@@ -813,7 +813,7 @@ public class Drag : MonoBehaviour
 									GameObject.Find("indi").transform.GetChild(1).gameObject.SetActive(false);
 									// The marker is moved after it is hidden, which sets where it
 									// appears if it is shown again.
-									GameObject.Find("indi").transform.GetChild(1).gameObject.transform.position= new Vector2(-0.3f,-2.41f);
+									GameObject.Find("indi").transform.GetChild(1).position= new Vector2(-0.3f,-2.41f);
 									
 									GameObject.Find("ind").transform.position= new Vector2(10f,-0.38f);
 									GameObject.Find("com_sound").GetComponent<AudioSource>().Play();
@@ -841,7 +841,7 @@ public class Drag : MonoBehaviour
 									
 									
 									GameObject.Find("indi").transform.GetChild(2).gameObject.SetActive(false);
-									GameObject.Find("indi").transform.GetChild(2).gameObject.transform.position= new Vector2(-2.68f,-1.23f);
+									GameObject.Find("indi").transform.GetChild(2).position= new Vector2(-2.68f,-1.23f);
 									GameObject.Find("com_sound").GetComponent<AudioSource>().Play();
 									GameObject.Find("ind").transform.position= new Vector2(10f,-0.38f);
 									GameObject.Find("splash_sound").GetComponent<AudioSource>().Stop();

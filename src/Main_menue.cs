@@ -19,7 +19,7 @@ public class Main_menue : MonoBehaviour
 		PlayerPrefs.SetInt("load",0);
 				// Child 1 stays hidden until Play is pressed; it is shown after a 1 second delay
 				// in main_btns.
-				transform.gameObject.transform.GetChild (1).gameObject.SetActive (false);	
+				transform.GetChild (1).gameObject.SetActive (false);	
 				iTween.MoveTo (chrc, iTween.Hash ("x", 3.35f, "time", 1f, "easetype", iTween.EaseType.easeInOutBack));
 				iTween.MoveTo (play, iTween.Hash ("x", 0f, "time", 1f, "delay", 1f, "easetype", iTween.EaseType.easeInOutBack));
 				iTween.MoveTo (duck, iTween.Hash ("x", -3f, "time", 10f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop));
@@ -49,7 +49,7 @@ public class Main_menue : MonoBehaviour
 				case 1:
 						click.Play ();
 						yield return new WaitForSeconds (1f);
-						transform.gameObject.transform.GetChild (1).gameObject.SetActive (true);
+						transform.GetChild (1).gameObject.SetActive (true);
 						break;
 						
 						

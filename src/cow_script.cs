@@ -18,7 +18,7 @@ public class cow_script : MonoBehaviour
 		IEnumerator Start ()
 		{
 			PlayerPrefs.SetInt("load",0);
-				transform.gameObject.transform.GetChild (1).gameObject.SetActive (false);		
+				transform.GetChild (1).gameObject.SetActive (false);		
 				// Both counters are reset because GameManager is shared across scenes and would
 				// keep the previous run's counts.
 				GameManager.Instance.i_t_tool_check = 0;
@@ -163,6 +163,6 @@ public class cow_script : MonoBehaviour
 				// second wait runs.
 				next.transform.position = new Vector2 (9, 1f);
 				yield return new WaitForSeconds (1f);
-				transform.gameObject.transform.GetChild (1).gameObject.SetActive (true);
+				transform.GetChild (1).gameObject.SetActive (true);
 		}
 }

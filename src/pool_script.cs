@@ -28,8 +28,8 @@ public class pool_script : MonoBehaviour {
 		// Clearing the flag here stops a "load" value of 1 left over from another scene from
 		// sending this one straight back to Selection on its first frame.
 		PlayerPrefs.SetInt ("load",0);
-		transform.gameObject.transform.GetChild (1).gameObject.SetActive (false);
-		transform.gameObject.transform.GetChild (2).gameObject.SetActive (false);
+		transform.GetChild (1).gameObject.SetActive (false);
+		transform.GetChild (2).gameObject.SetActive (false);
 		GameManager.Instance.i_pool_items = 0;
 		GameManager.Instance.i_tool_check = 0;
 
@@ -84,8 +84,8 @@ public class pool_script : MonoBehaviour {
 		// step is done.
 		next.transform.position = new Vector2 (9,1);
 		yield return new WaitForSeconds (1f);
-		transform.gameObject.transform.GetChild (0).gameObject.SetActive (false);
-		transform.gameObject.transform.GetChild (1).gameObject.SetActive (true);
+		transform.GetChild (0).gameObject.SetActive (false);
+		transform.GetChild (1).gameObject.SetActive (true);
 		next.GetComponent<tk2dButton> ().ActionUp = "go_to_next_Scene";
 		yield return new WaitForSeconds (0.2f);
 		iTween.RotateBy(weel,iTween.Hash("z",-350f,"speed",100f,"looptype","loop","easetype","linear"));
@@ -225,6 +225,6 @@ public class pool_script : MonoBehaviour {
 		next.transform.position = new Vector2 (9,1);
 		yield return new WaitForSeconds (1f);
 		TeldetixAli.ShowInterstitial ();
-		transform.gameObject.transform.GetChild (2).gameObject.SetActive (true);
+		transform.GetChild (2).gameObject.SetActive (true);
 	}
 }
