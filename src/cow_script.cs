@@ -51,28 +51,28 @@ public class cow_script : MonoBehaviour
 				}
 		}
 		/// <summary>
-		/// Runs when items[tols] is pressed; the tool index is stored in GameManager so
+		/// Runs when items[tool] is pressed; the tool index is stored in GameManager so
 		/// add_drag_tool, called by iTween without arguments, can read it.
 		/// </summary>
-		void tools_work (int tols)
+		void tools_work (int tool)
 		{
 				click.Play ();
 				
-					items [tols].GetComponent<tk2dButton> ().enabled = false;
-				iTween.ScaleTo (items [tols], iTween.Hash ("scale", new Vector3 (1, 1, 1), "time", 0.5f));
+					items [tool].GetComponent<tk2dButton> ().enabled = false;
+				iTween.ScaleTo (items [tool], iTween.Hash ("scale", new Vector3 (1, 1, 1), "time", 0.5f));
 				// iTween calls add_drag_tool on this object once the tool reaches x 3.64.
-				iTween.MoveTo (tools [tols], iTween.Hash ("x", 3.64f, "time", 1f, "easetype", iTween.EaseType.easeInOutBack, "oncomplete", "add_drag_tool", "OnCompleteTarget", gameObject));
-				GameManager.Instance.i_t_tool = tols;
+				iTween.MoveTo (tools [tool], iTween.Hash ("x", 3.64f, "time", 1f, "easetype", iTween.EaseType.easeInOutBack, "oncomplete", "add_drag_tool", "OnCompleteTarget", gameObject));
+				GameManager.Instance.i_t_tool = tool;
 		}
 		IEnumerator add_drag_tool ()
 		{
 				ind.transform.position = new Vector2 (4.03f, -2.09f);
-				int toool = GameManager.Instance.i_t_tool;
+				int tool = GameManager.Instance.i_t_tool;
 				yield return new WaitForSeconds (0.1f);
 				
 				// The tool's collider is enabled only after it has arrived, so it cannot be picked
 				// up while still moving.
-				tools [toool].GetComponent<BoxCollider> ().enabled = true;
+				tools [tool].GetComponent<BoxCollider> ().enabled = true;
 				
 		} 
 		/// <summary>

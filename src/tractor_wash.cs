@@ -65,17 +65,17 @@ public class tractor_wash : MonoBehaviour
             Application.LoadLevel("Selection");
         }
     }
-    void tools_work(int tols)
+    void tools_work(int tool)
     {
         click.Play();
-        items[tols].GetComponent<tk2dButton>().enabled = false;
+        items[tool].GetComponent<tk2dButton>().enabled = false;
         
-            iTween.ScaleTo(items[tols], iTween.Hash(
+            iTween.ScaleTo(items[tool], iTween.Hash(
                 "scale", new Vector3(1f, 1f, 1f),
                 "time", .5f
                 ));
             // When the move ends, iTween calls add_drag_tool on this object.
-            iTween.MoveTo(tools[tols], iTween.Hash(
+            iTween.MoveTo(tools[tool], iTween.Hash(
                 "x", 3.64f,
                 "time", 1f,
                 "easetype", iTween.EaseType.easeInOutBack,
@@ -88,7 +88,7 @@ public class tractor_wash : MonoBehaviour
 
         // Stored so that add_drag_tool, which runs after the move, knows which tool collider to
         // enable.
-        GameManager.Instance.i_c_tool = tols;
+        GameManager.Instance.i_c_tool = tool;
 
     }
     IEnumerator add_drag_tool()
@@ -96,9 +96,9 @@ public class tractor_wash : MonoBehaviour
         ind.transform.position = new Vector2(3.85f, -1.95f);
         // Read before the wait, so the collider enabled is the one for the tool chosen at that
         // moment.
-        int toool = GameManager.Instance.i_c_tool;
+        int tool = GameManager.Instance.i_c_tool;
         yield return new WaitForSeconds(0.1f);
-        tools[toool].GetComponent<BoxCollider>().enabled = true;
+        tools[tool].GetComponent<BoxCollider>().enabled = true;
     }
     public void tool_work(int tool)
     {
