@@ -698,10 +698,10 @@ public class Drag : MonoBehaviour
 							// file.
 							iTween.MoveTo(gameObject,iTween.Hash("y",-2.83f,
 								"Time",1f, "easetype",iTween.EaseType.easeInOutBack ));
-							GameManager.Instance.i_dust_itesm++;
+							GameManager.Instance.i_dust_items++;
 							// The third item triggers the bin exit and the next interior step. The
 							// counter is shared with nothing else.
-							if(GameManager.Instance.i_dust_itesm ==3){
+							if(GameManager.Instance.i_dust_items ==3){
 								iTween.MoveTo(GameObject.Find("dust_been"),iTween.Hash("x",10f,"time",1f,
 									"delay",1f));
 								GameObject.Find("Scene_5").GetComponent<interior_scene>().call_bar();
@@ -735,10 +735,10 @@ public class Drag : MonoBehaviour
 							
 							GameObject.Find("com_sound").GetComponent<AudioSource>().Play();
 							GameObject.Find("complete").GetComponent<ParticleSystem>().Play();
-							GameManager.Instance.i_stand_itesm++;
+							GameManager.Instance.i_stand_items++;
 							// Eight items complete the stand step. This counter covers every
 							// object tagged shoes, which may include the bag_ items.
-							if(GameManager.Instance.i_stand_itesm ==8){
+							if(GameManager.Instance.i_stand_items ==8){
 								
 								GameObject.Find("Scene_5").GetComponent<interior_scene>().call_bar();
 								GameObject.Find("fab").GetComponent<AudioSource>().Play();

@@ -24,8 +24,8 @@ public class interior_scene : MonoBehaviour {
 	void Start () {
 		// Counters that call_bar compares with 3 and 8; they start at zero each time the scene
 		// loads.
-		GameManager.Instance.i_stand_itesm= 0;
-		GameManager.Instance.i_dust_itesm=0;
+		GameManager.Instance.i_stand_items= 0;
+		GameManager.Instance.i_dust_items=0;
 		gameObject.transform.GetChild(1).gameObject.SetActive(false);
 		PlayerPrefs.SetInt("load",0);
 		// Tools 1 to 3 stay untouchable until their icon is chosen in select_icon.
@@ -75,7 +75,7 @@ public class interior_scene : MonoBehaviour {
 		cmplt_part.Play();
 		// The bar moves in only when 3 dust items and 8 stand items are counted; the sound and
 		// particles play on every call.
-		if(GameManager.Instance.i_dust_itesm==3 && GameManager.Instance.i_stand_itesm==8)
+		if(GameManager.Instance.i_dust_items==3 && GameManager.Instance.i_stand_items==8)
 		{
 			iTween.MoveTo(bar,iTween.Hash("x",-4.32f,"time",1f,"easetype",iTween.EaseType.easeInOutBack));
 			iTween.ScaleTo(icon[1],iTween.Hash("scale",new Vector3(1.1f,1.1f,1),"time",0.5f,"looptype",iTween.LoopType.pingPong));

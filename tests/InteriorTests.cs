@@ -77,6 +77,6 @@ public class InteriorTests : EngineTest
 		Drag ("dust_2", 0.1f, 3.5f, -1.5f);
 		Assert.Equal (new Vector3 (-2f, -3f, 0f), At ("dust_2"));
 		Assert.Null (GameObject.Find ("dust_2").transform.parent);
-		Assert.Equal (0, GameManager.Instance.i_dust_itesm);
+		Assert.Equal (0, GameManager.Instance.i_dust_items);
 	}
 }
