@@ -49,7 +49,7 @@ public static class Scene
 
 	public static void RunUntil (string level, float seconds = 60f)
 	{
-		for (int i = 0; i < seconds * 60 && Application.loadedLevelName != level; i++)
+		for (int i = 0; i < seconds / Engine.FrameTime && Application.loadedLevelName != level; i++)
 			Engine.Step ();
 	}
 

@@ -80,7 +80,7 @@ public class WashTests : EngineTest
 	/// <summary>Runs frame by frame, 1.5 s at most, until the button is enabled.</summary>
 	static void UntilEnabled (string button)
 	{
-		for (int i = 0; i < 90 && !Get<tk2dButton> (button).enabled; i++)
+		for (int i = 0; i < 1.5 / Engine.FrameTime && !Get<tk2dButton> (button).enabled; i++)
 			Engine.Step ();
 	}
 
